@@ -22,6 +22,7 @@ public abstract class MonoSingleton<T>:MonoBehaviour where T:MonoSingleton<T>{
         // The last instance to wake overwrites the static reference; duplicates are neither
         // detected nor destroyed.
         _instance = this as T;
+        OnSingletonInit();
     }
 
     protected virtual void OnSingletonInit()
