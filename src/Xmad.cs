@@ -55,9 +55,9 @@ public class Xmad : MonoBehaviour
         else if (instance != this)
         {
             Destroy(transform.gameObject);
+            return;
         }
-        // Runs even on a duplicate that was just destroyed, because Destroy takes effect at frame
-        // end; the game object name is passed so the Java side can send messages back to it.
+        // The game object name is passed so the Java side can send messages back to it.
         jo = new AndroidJavaClass("com.norralor.miad.MainActivity").CallStatic<AndroidJavaObject>("GetInstance", this.gameObject.name);
 
         // Argument order must match the Java Init signature; ids given as "0" are passed as they
@@ -213,7 +213,7 @@ public class Xmad : MonoBehaviour
     {
         if (jo != null)
         {
-            jo.Call("Init_H_Reward");
+            jo.Call("Hid_V_Reward");
             Debug.Log("ad Hid_Reward");
         }
     }

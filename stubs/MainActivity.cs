@@ -47,7 +47,7 @@ namespace com.norralor.miad
         public void Init_V_inters() { Log(); }
         public void Show_V_inters() { Log(); }
         public void Hid_V_inters() { Log(); }
-        public void Init_H_Reward() { Log(); }
+        public void Hid_V_Reward() { Log(); }
 
         public void Init_V_Reward(string gameObjectName)
         {

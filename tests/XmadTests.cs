@@ -51,7 +51,7 @@ public class XmadTests : System.IDisposable
         Assert.Null(GameObject.Find("Xmad2"));
         Assert.Same(first, Xmad.instance);
         Engine.Frame(2);
-        Assert.Equal(new[] { "GetInstance(Xmad2)", Init }, MainActivity.Calls);
+        Assert.Empty(MainActivity.Calls);
     }
 
     [Theory]
@@ -90,6 +90,6 @@ public class XmadTests : System.IDisposable
         Assert.Equal(2, granted);
         Assert.Equal(2, MainActivity.Calls.Count(c => c == "Show_V_Reward()"));
         xmad.Hid_Reward();
-        Assert.Equal("Init_H_Reward()", MainActivity.Calls.Last());
+        Assert.Equal("Hid_V_Reward()", MainActivity.Calls.Last());
     }
 }
