@@ -1,6 +1,6 @@
 /// <summary>
-/// The game's listeners for the Java ad SDK's events; the proxies in GDTIOSMgrCallback.cs call them on
-/// the main thread.
+/// The game's listeners for the Java ad SDK's events; the proxies in GDTAndroidMgrCallback.cs call them
+/// on the main thread.
 /// </summary>
 public interface IGDTAdsMgrCallback
 {
